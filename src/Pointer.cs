@@ -1,0 +1,76 @@
+using IXVOTEC.MSRP.BaseCommandAndTool;
+namespace IXVOTEC.MSRP.BaseMapOperator
+{
+    /// <summary>
+    /// Plain pointer tool. It has no mouse handlers of its own and only supplies the caption, icon
+    /// and cursor the tool framework shows.
+    /// </summary>
+    public class Pointer : BaseTool
+    {
+        public override int CmdIndex
+        {
+            get
+            {
+                return 1;
+            }
+        }
+        public override string Caption
+        {
+            get
+            {
+                return "指针";
+            }
+        }
+        public override string ClassName
+        {
+            get
+            {
+                return "指针" ;
+            }
+        }
+        public override string Name
+        {
+            get
+            {
+                return "Pointer";
+            }
+        }
+        public override bool IsMutexWithOther
+        {
+            get
+            {
+                return false;
+            }
+        }
+        public override bool IsFlowSeparator
+        {
+            get
+            {
+                // True here marks this tool as the start of a new group in the tool flow, unlike
+                // Measure, which returns false.
+                return true;
+            }
+        }
+        public override System.Drawing.Bitmap GetBitmap
+        {
+            get
+            {
+                return Resbmp.Pointer24Ico ;
+            }
+
+        }
+
+
+        public override int Cursor
+        {
+            get
+            {
+                // The cursor is passed to the framework as a raw handle value. The Icon from the
+                // resource manager still owns that handle, so the number stays valid only while
+                // that icon object lives.
+                return ResMouseCursor.Pointer32IcoM.Handle.ToInt32 () ;
+            }
+        }
+
+    }
+}
