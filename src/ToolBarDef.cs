@@ -22,19 +22,23 @@ namespace IXVOTEC.MSRP.BaseMapOperator
             }
         }
 
+        /// <summary>
+        /// 工具栏各项，按 CmdIndex 排列
+        /// </summary>
+        private static readonly Type[] m_ItemTypes = { typeof(Pointer), typeof(Pan), typeof(ZoomIn), typeof(FixZoomIn), typeof(FixZoomOut),
+            typeof(PreExtent), typeof(NextExtent), typeof(Identify), typeof(PickupXY), typeof(Measure), typeof(SketchProp) };
+
         public void GetItemInfo(int pos, ESRI.ArcGIS.SystemUI.IItemDef itemDef)
         {
-            // Any caller that asks this definition for its items gets an exception, so the count
-            // below lists no usable entries.
-            throw new Exception("The method or operation is not implemented.");
+            // The ID is the full class name of the item, which the host creates.
+            itemDef.ID = m_ItemTypes[pos].FullName;
         }
 
         public int ItemCount
         {
             get
             {
-                // Reports eleven items regardless of GetItemInfo; changing it alters what a host
-                // expects to read.
+                // One for each entry that GetItemInfo gives.
                 return 11;
             }
         }

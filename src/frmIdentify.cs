@@ -375,6 +375,43 @@ namespace IXVOTEC.MSRP.BaseMapOperator
             return imgReturn;
         }
 
+        /// <summary>
+        /// 在指定大小的位图中绘制图形：图形按比例缩放到边距以内并居中，颜色取符号的颜色（无符号时为黑色）
+        /// </summary>
+        public static Image DrawGeometryToDC(int nWidth, int nHeight, ISymbol pSymbol, IGeometry pGeometry, int nMargin)
+        {
+            Color color = Color.Black;
+            if (pSymbol is IMarkerSymbol) color = ColorTranslator.FromWin32(((IMarkerSymbol)pSymbol).Color.RGB);
+            else if (pSymbol is ILineSymbol) color = ColorTranslator.FromWin32(((ILineSymbol)pSymbol).Color.RGB);
+            else if (pSymbol is IFillSymbol) color = ColorTranslator.FromWin32(((IFillSymbol)pSymbol).Color.RGB);
+
+            IEnvelope pEnvelope = pGeometry.Envelope;
+            double dScale = Math.Min((nWidth - 2 * nMargin) / pEnvelope.Width, (nHeight - 2 * nMargin) / pEnvelope.Height);
+            if (double.IsInfinity(dScale)) dScale = 1;   //点没有大小
+            Func<IPoint, PointF> ToImage = p => new PointF((float)(nWidth / 2 + (p.X - (pEnvelope.XMin + pEnvelope.XMax) / 2) * dScale),
+                                                         (float)(nHeight / 2 - (p.Y - (pEnvelope.YMin + pEnvelope.YMax) / 2) * dScale));
+            Bitmap bmpGeometry = new Bitmap(nWidth, nHeight);
+            using (Graphics g = Graphics.FromImage(bmpGeometry))
+            using (Pen pPen = new Pen(color, 2))
+            using (Brush pBrush = new SolidBrush(color))
+            {
+                g.Clear(Color.White);
+                g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                if (pGeometry is IPoint)
+                {
+                    PointF pt = ToImage((IPoint)pGeometry);
+                    g.FillEllipse(pBrush, pt.X - 4, pt.Y - 4, 8, 8);
+                }
+                else
+                {
+                    ISegmentCollection pSegments = (ISegmentCollection)pGeometry;
+                    for (int i = 0; i < pSegments.SegmentCount; i++)
+                        g.DrawLine(pPen, ToImage(pSegments.get_Segment(i).FromPoint), ToImage(pSegments.get_Segment(i).ToPoint));
+                }
+            }
+            return bmpGeometry;
+        }
+
         private void tlmZoomToFeature_Click(object sender, EventArgs e)
         {
             if (treeFeatureInfo.SelectedNode != null)
@@ -409,8 +446,8 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                     // place.
                     IGeometry pIGeometry = (IGeometry)pFeature.Shape;
                     pEnvelope = pIGeometry.Envelope;
-                    // With asRatio false the numbers are map units, so a 50 by 20 envelope becomes
-                    // 150 by 120.
+                    // With asRatio false the numbers are map units added on each side, so a 50 by
+                    // 20 envelope becomes 250 by 220.
                     pEnvelope.Expand(100, 100, false);
                 }
                 IActiveView pActiveView = m_Map as IActiveView;
