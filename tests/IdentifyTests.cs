@@ -156,5 +156,15 @@ namespace IXVOTEC.MSRP.BaseMapOperator.Tests
                 }
             }
         }
+
+        [Fact]
+        public void GeometryImage_DrawsAPointAtTheCentreInBlackWithoutASymbol()
+        {
+            using (System.Drawing.Bitmap bmp = (System.Drawing.Bitmap)frmIdentify.DrawGeometryToDC(100, 80, null, new ESRI.ArcGIS.Geometry.PointClass { X = 7, Y = 9 }, 10))
+            {
+                Assert.Equal(System.Drawing.Color.Black.ToArgb(), bmp.GetPixel(50, 40).ToArgb());
+                Assert.Equal(System.Drawing.Color.White.ToArgb(), bmp.GetPixel(20, 40).ToArgb());
+            }
+        }
     }
 }
