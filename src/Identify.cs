@@ -115,7 +115,7 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                             {
                                 string strOfName = pFeature.get_Value (nNameIndex).ToString();
                                 // An empty value is shown as "无名称". A null value would throw and
-                                // be swallowed by the outer catch.
+                                // be reported by the outer catch.
                                 if(strOfName!="")tNode= tNode_Layer.Nodes.Add (strOfName);else tNode =tNode_Layer.Nodes.Add ("无名称");
                                 tNode.Tag =nFeatureIndex;
                             }
@@ -129,21 +129,22 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                     }
                 }
                 m_afrmIdentify.ArrayFeatures   = m_ArrayFeature;
-                // Any exception in this handler is swallowed, so a failure leaves the window as it
-                // was.
+                // Any exception in this handler is reported, and the window is left as it was.
                 m_afrmIdentify.Show(m_ParentForm);
             }
-            catch(Exception)
+            catch(Exception ex)
             {
-
+                MessageBox.Show("在图元查询过程中发生错误:" + ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
         #endregion
+        // One icon for the class: the framework keeps the cursor handle, which lives as long as the icon.
+        private static readonly System.Drawing.Icon m_CursorIcon = ResMouseCursor.Identify32IcoM;
         public override int Cursor
         {
             get
             {
-                return ResMouseCursor.Identify32IcoM.Handle.ToInt32();
+                return m_CursorIcon.Handle.ToInt32();
             }
         }
         public override Bitmap GetBitmap

@@ -45,11 +45,13 @@ namespace IXVOTEC.MSRP.BaseMapOperator
             }
         }
 
+        // One icon for the class: the framework keeps the cursor handle, which lives as long as the icon.
+        private static readonly System.Drawing.Icon m_CursorIcon = ResMouseCursor.Measure32IcoM;
         public override int Cursor
         {
             get
             {
-                return ResMouseCursor.Measure32IcoM.Handle.ToInt32();
+                return m_CursorIcon.Handle.ToInt32();
             }
         }
         public override System.Drawing.Bitmap GetBitmap

@@ -19,9 +19,11 @@ namespace IXVOTEC.MSRP.BaseMapOperator
             {
             }
         }
+        // One icon for the class: the framework keeps the cursor handle, which lives as long as the icon.
+        private static readonly System.Drawing.Icon m_CursorIcon = ResMouseCursor.平移;
         public override int Cursor
         {
-            get { return ResMouseCursor.平移.Handle.ToInt32(); }
+            get { return m_CursorIcon.Handle.ToInt32(); }
         }
 
         public override int CmdIndex

@@ -61,14 +61,14 @@ namespace IXVOTEC.MSRP.BaseMapOperator
         }
 
 
+        // One icon for the class: the framework keeps the cursor handle, which lives as long as the icon.
+        private static readonly System.Drawing.Icon m_CursorIcon = ResMouseCursor.Pointer32IcoM;
         public override int Cursor
         {
             get
             {
-                // The cursor is passed to the framework as a raw handle value. The Icon from the
-                // resource manager still owns that handle, so the number stays valid only while
-                // that icon object lives.
-                return ResMouseCursor.Pointer32IcoM.Handle.ToInt32 () ;
+                // The cursor is passed to the framework as a raw handle value, owned by the kept icon.
+                return m_CursorIcon.Handle.ToInt32 () ;
             }
         }
 

@@ -43,9 +43,11 @@ namespace IXVOTEC.MSRP.BaseMapOperator
         {
             get { return Resbmp.ZoomIn24Ico; }
         }
+        // One icon for the class: the framework keeps the cursor handle, which lives as long as the icon.
+        private static readonly System.Drawing.Icon m_CursorIcon = ResMouseCursor.ZoomIn32IcoM;
         public override int Cursor
         {
-            get { return ResMouseCursor.ZoomIn32IcoM.Handle.ToInt32(); }
+            get { return m_CursorIcon.Handle.ToInt32(); }
         }
         public override void OnMouseDown(int button, int shift, int x, int y)
         {
@@ -56,6 +58,8 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                 ISymbol pSym = new SimpleFillSymbolClass();
                 // TrackNew holds the mouse until release and returns the dragged box in map units.
                 IEnvelope pEnvelope = (IEnvelope)pRubberBand.TrackNew(pActiveView.ScreenDisplay, pSym);
+                // A click without a drag gives an empty envelope, which leaves the view as it is.
+                if (pEnvelope.IsEmpty) return;
                 IPoint pPoint = new PointClass();
                 // Box centre is saved first because the width or height is changed below.
                 pPoint.X = (pEnvelope.XMin + pEnvelope.XMax) / 2;

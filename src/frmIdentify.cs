@@ -202,10 +202,10 @@ namespace IXVOTEC.MSRP.BaseMapOperator
 
         private void frmIdentify_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing is cancelled and the form is only hidden, so one instance, with its layer
-            // list, is reused; the selection is cleared and the selection phase is redrawn before
-            // and after.
-            e.Cancel = true;
+            // A user's close is cancelled and the form is only hidden, so one instance, with its
+            // layer list, is reused; closing with the owner or the application goes ahead. The
+            // selection is cleared and the selection phase is redrawn before and after.
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
             IActiveView pActView = (IActiveView)m_Map;
             pActView.PartialRefresh(esriViewDrawPhase.esriViewGeoSelection, null, null);
             m_Map.ClearSelection();
@@ -329,7 +329,7 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                         SimpleReport.PreviewReport(lvFeatureInfo, strFileIName);
                         break;
                     case EnumPreviewExportType.PreviewGeo:
-                        SimpleReport.PreviewReport(lvFeatureInfo, strFileIName);
+                        SimpleReport.PreviewReport(null, strFileIName, null, null, imgGeo);
                         break;
                     case EnumPreviewExportType.PreviewPropAndGeo:
                         SimpleReport.PreviewReport(lvFeatureInfo, strFileIName, null, null, imgGeo);
@@ -338,16 +338,18 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                         SimpleReport.ExportReport(lvFeatureInfo, strFileIName);
                         break;
                     case EnumPreviewExportType.ExportGeo:
-                        SimpleReport.ExportReport(lvFeatureInfo, strFileIName);
+                        SimpleReport.ExportReport(null, strFileIName, null, null, imgGeo);
                         break;
                     case EnumPreviewExportType.ExportPropAndGeo:
                         SimpleReport.ExportReport(lvFeatureInfo, strFileIName, null, null, imgGeo);
                         break;
                   
                 }
+                if (imgGeo != null) imgGeo.Dispose();
             }
             catch (System.Exception)
             {
+                throw;
             }
         }
         /// <summary>

@@ -322,7 +322,7 @@ namespace IXVOTEC.MSRP.BaseMapOperator
             try
             {
                 if (lvwProperty.SelectedItems == null) return;
-                if (lvwProperty.SelectedItems[0] == null) return;
+                if (lvwProperty.SelectedItems.Count == 0) return;
 
                 ListViewItem pItem = lvwProperty.SelectedItems[0];
                 // Tag holds the vertex number set when the list was filled, so it stays valid for
@@ -399,9 +399,9 @@ namespace IXVOTEC.MSRP.BaseMapOperator
         /// </summary>
         private void frmSketchProp_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing is cancelled and the form hidden instead, so the same instance and its tree
-            // can be shown again.
-            e.Cancel = true;
+            // A user's close is cancelled and the form hidden instead, so the same instance and its
+            // tree can be shown again; closing with the owner or the application goes ahead.
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
             IActiveView pView = (IActiveView)m_pMap;
             // The selection phase is redrawn both before and after clearing the selection.
             pView.PartialRefresh(esriViewDrawPhase.esriViewGeoSelection, null, null);
@@ -468,7 +468,7 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                 IFeature pTestFeat = (IFeature)m_ArrayFeatures.get_Element((int)pNode.Tag);
                 locationImage = frmIdentify.CreateGeometryImage(m_pMap, (IGeoFeatureLayer)pLayer, pTestFeat, Size);
 
-                SimpleReport.PreviewReport(lvwProperty, strTitle, null, null, locationImage);
+                SimpleReport.PreviewReport(null, strTitle, null, null, locationImage);
             }
             catch (Exception)
             {

@@ -230,13 +230,15 @@ namespace ESRI.ArcGIS.Display
             m_Map.Extent = pExtent;
         }
 
+        /// <summary>The dragged box in map units; a click without a drag gives an empty envelope.</summary>
         internal IEnvelope TrackBox()
         {
             Point[] drag = m_Map.m_Control.TrackMouse(false);
             IPoint pFrom = DisplayTransformation.ToMapPoint(drag[0].X, drag[0].Y);
             IPoint pTo = DisplayTransformation.ToMapPoint(drag[1].X, drag[1].Y);
             IEnvelope pEnvelope = new EnvelopeClass();
-            pEnvelope.PutCoords(pFrom.X, pFrom.Y, pTo.X, pTo.Y);
+            if (drag[0] == drag[1]) pEnvelope.PutCoords(double.NaN, double.NaN, double.NaN, double.NaN);
+            else pEnvelope.PutCoords(pFrom.X, pFrom.Y, pTo.X, pTo.Y);
             return pEnvelope;
         }
 

@@ -36,6 +36,7 @@ namespace ESRI.ArcGIS.Geometry
         double Height { get; set; }
         void PutCoords(double dXMin, double dYMin, double dXMax, double dYMax);
         void Expand(double dx, double dy, bool asRatio);
+        bool IsEmpty { get; }
     }
 
     public interface ISegment : IGeometry
@@ -168,6 +169,8 @@ namespace ESRI.ArcGIS.Geometry
         public double XMax { get; set; }
         public double YMin { get; set; }
         public double YMax { get; set; }
+        /// <summary>An envelope with no coordinates, as a click without a drag gives.</summary>
+        public bool IsEmpty { get { return double.IsNaN(XMin); } }
 
         /// <summary>Setting the width keeps the centre.</summary>
         public double Width

@@ -88,6 +88,13 @@ namespace IXVOTEC.MSRP.BaseMapOperator.Tests
                 form.Close();
                 Assert.False(form.Visible);
                 Assert.Equal(0, f.Control.Map.SelectionCount);
+
+                // The application can exit with the window open.
+                f.Control.ClickAt(150, 200);
+                System.ComponentModel.CancelEventArgs pExit = new System.ComponentModel.CancelEventArgs();
+                Application.Exit(pExit);
+                Assert.False(pExit.Cancel);
+                Application.DoEvents();     // takes the quit message that the exit posts
             }
         }
 
@@ -133,7 +140,7 @@ namespace IXVOTEC.MSRP.BaseMapOperator.Tests
         }
 
         [Fact]
-        public void ExportFeatureAndAttributes_WritesTheTitleAndRowsAndTheImage()
+        public void Export_WritesTheTitleAndRowsAndTheImageOrTheImageAlone()
         {
             using (MapFixture f = new MapFixture())
             {
@@ -154,6 +161,14 @@ namespace IXVOTEC.MSRP.BaseMapOperator.Tests
                     Assert.Equal(System.Drawing.Color.FromArgb(0, 90, 200).ToArgb(), bmp.GetPixel(bmp.Width / 2, bmp.Height / 2).ToArgb());
                     Assert.Equal(System.Drawing.Color.White.ToArgb(), bmp.GetPixel(5, bmp.Height / 2).ToArgb());
                 }
+
+                // The feature alone goes to the chosen image file, with no attribute file.
+                string strImage = Path.ChangeExtension(strFile, ".geo.png");
+                MapFixture.AnswerSaveDialog(strImage);
+                form.TreeViewOfUI.ContextMenuStrip.Items["tlmExportFeature"].PerformClick();
+                using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(strImage))
+                    Assert.Equal(form.Size, bmp.Size);
+                Assert.False(File.Exists(Path.ChangeExtension(strImage, ".csv")));
             }
         }
 

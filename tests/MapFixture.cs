@@ -117,7 +117,7 @@ namespace IXVOTEC.MSRP.BaseMapOperator.Tests
                 Form pDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName.Contains("DialogForm"));
                 if (pDialog == null) return;
                 pTimer.Dispose();
-                Controls(pDialog).OfType<ComboBox>().Single(c => c.Text.EndsWith(".csv")).Text = strFile;
+                Controls(pDialog).OfType<ComboBox>().Single(c => c.Text.EndsWith(".csv") || c.Text.EndsWith(".png")).Text = strFile;
                 ((IButtonControl)pDialog.AcceptButton).PerformClick();
             };
             pTimer.Start();

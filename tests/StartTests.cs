@@ -94,6 +94,13 @@ namespace IXVOTEC.MSRP.BaseMapOperator.Tests
                 Assert.False(form.Visible);
                 Assert.Empty(f.Control.TheMap.Elements);
                 Assert.Equal(0, f.Control.Map.SelectionCount);
+
+                // The application can exit with the window open.
+                f.Control.ClickAt(280, 200);
+                System.ComponentModel.CancelEventArgs pExit = new System.ComponentModel.CancelEventArgs();
+                Application.Exit(pExit);
+                Assert.False(pExit.Cancel);
+                Application.DoEvents();     // takes the quit message that the exit posts
             }
         }
     }

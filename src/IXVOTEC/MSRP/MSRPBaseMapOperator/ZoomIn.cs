@@ -58,6 +58,8 @@ namespace IXVOTEC.MSRP.MSRPBaseMapOperator
             // TrackNew blocks inside the mouse-down handler until the user finishes dragging, so
             // the extent change below runs only after the rectangle is complete.
             IEnvelope zoomedEnv = trackEnv.TrackNew(activeView.ScreenDisplay, symbol) as IEnvelope;
+            // A click without a drag gives an empty envelope, which leaves the view as it is.
+            if (zoomedEnv == null || zoomedEnv.IsEmpty) return;
 
             activeView.Extent = zoomedEnv;
             // Setting the extent alone does not redraw the map.

@@ -16,16 +16,19 @@ namespace IXVOTEC.MSRP.CommonUI.SimpleReport
     {
         #region 报表内容
         /// <summary>
-        /// 报表的各行：标题、副标题、列名、列表各行、脚注（副标题和脚注为空时略去）
+        /// 报表的各行：标题、副标题、列名、列表各行、脚注（副标题、脚注和列表为空时略去）
         /// </summary>
         private static List<string[]> GetReportLines(ListView lvReport, string strTitle, string strSubTitle, string strFooter)
         {
             List<string[]> lines = new List<string[]>();
             lines.Add(new[] { strTitle });
             if (strSubTitle != null) lines.Add(new[] { strSubTitle });
-            lines.Add(lvReport.Columns.Cast<ColumnHeader>().Select(c => c.Text).ToArray());
-            foreach (ListViewItem pItem in lvReport.Items)
-                lines.Add(pItem.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray());
+            if (lvReport != null)
+            {
+                lines.Add(lvReport.Columns.Cast<ColumnHeader>().Select(c => c.Text).ToArray());
+                foreach (ListViewItem pItem in lvReport.Items)
+                    lines.Add(pItem.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray());
+            }
             if (strFooter != null) lines.Add(new[] { strFooter });
             return lines;
         }
@@ -45,7 +48,7 @@ namespace IXVOTEC.MSRP.CommonUI.SimpleReport
         public static void PreviewReport(ListView lvReport, string strTitle, string strSubTitle, string strFooter, Image imgReport)
         {
             List<string[]> lines = GetReportLines(lvReport, strTitle, strSubTitle, strFooter);
-            int[] nColumnWidths = lvReport.Columns.Cast<ColumnHeader>().Select(c => c.Width).ToArray();
+            int[] nColumnWidths = lvReport == null ? new int[0] : lvReport.Columns.Cast<ColumnHeader>().Select(c => c.Width).ToArray();
             int nLine = 0;
             bool bImageDone = false;
             using (Font pFont = new Font("Arial", 10))
@@ -94,17 +97,17 @@ namespace IXVOTEC.MSRP.CommonUI.SimpleReport
         }
 
         /// <summary>
-        /// 导出到用户选择的 CSV 文件；有图片时另存为同名 PNG 文件
+        /// 导出到用户选择的 CSV 文件；有图片时另存为同名 PNG 文件。没有列表时只导出图片，存到用户选择的 PNG 文件
         /// </summary>
         public static void ExportReport(ListView lvReport, string strTitle, string strSubTitle, string strFooter, Image imgReport)
         {
             using (SaveFileDialog dlgSave = new SaveFileDialog())
             {
-                dlgSave.Filter = "CSV文件(*.csv)|*.csv";
-                dlgSave.FileName = strTitle + ".csv";
+                dlgSave.Filter = lvReport == null ? "PNG文件(*.png)|*.png" : "CSV文件(*.csv)|*.csv";
+                dlgSave.FileName = strTitle + (lvReport == null ? ".png" : ".csv");
                 if (dlgSave.ShowDialog() != DialogResult.OK) return;
 
-                File.WriteAllLines(dlgSave.FileName, GetReportLines(lvReport, strTitle, strSubTitle, strFooter).Select(ToCsv), Encoding.UTF8);
+                if (lvReport != null) File.WriteAllLines(dlgSave.FileName, GetReportLines(lvReport, strTitle, strSubTitle, strFooter).Select(ToCsv), Encoding.UTF8);
                 if (imgReport != null) imgReport.Save(Path.ChangeExtension(dlgSave.FileName, ".png"), System.Drawing.Imaging.ImageFormat.Png);
             }
         }
