@@ -91,10 +91,7 @@ namespace IXVOTEC.MSRP.BaseMapOperator.Tests
 
                 // The application can exit with the window open.
                 f.Control.ClickAt(150, 200);
-                System.ComponentModel.CancelEventArgs pExit = new System.ComponentModel.CancelEventArgs();
-                Application.Exit(pExit);
-                Assert.False(pExit.Cancel);
-                Application.DoEvents();     // takes the quit message that the exit posts
+                Assert.False(MapFixture.ExitIsCancelled());
             }
         }
 

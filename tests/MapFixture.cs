@@ -128,6 +128,15 @@ namespace IXVOTEC.MSRP.BaseMapOperator.Tests
             return pParent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
         }
 
+        /// <summary>Exits the application, as the host's exit does; true when a form cancels it.</summary>
+        public static bool ExitIsCancelled()
+        {
+            System.ComponentModel.CancelEventArgs pExit = new System.ComponentModel.CancelEventArgs();
+            Application.Exit(pExit);
+            Application.DoEvents();     // takes the quit message that the exit posts
+            return pExit.Cancel;
+        }
+
         public T OpenForm<T>() where T : Form { return Application.OpenForms.OfType<T>().LastOrDefault(); }
 
         public void Dispose()
