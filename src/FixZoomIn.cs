@@ -7,18 +7,18 @@ namespace IXVOTEC.MSRP.BaseMapOperator
     {
         public override void CreateMore()
         {
-            ESRI.ArcGIS.Carto.IActiveView pActiview = (ESRI.ArcGIS.Carto.IActiveView)m_pMap;
-            ESRI.ArcGIS.Geometry.IEnvelope pEnvelope = pActiview.Extent;
+            ESRI.ArcGIS.Carto.IActiveView pActiveView = (ESRI.ArcGIS.Carto.IActiveView)m_pMap;
+            ESRI.ArcGIS.Geometry.IEnvelope pEnvelope = pActiveView.Extent;
             ESRI.ArcGIS.Geometry.IPoint pPoint = new ESRI.ArcGIS.Geometry.PointClass();
             // Centre is read from the extent before it is resized, so it is the old centre.
-            pPoint.X = pActiview.Extent.XMin + pActiview.Extent.Width / 2;
-            pPoint.Y = pActiview.Extent.YMin + pActiview.Extent.Height / 2;
+            pPoint.X = pActiveView.Extent.XMin + pActiveView.Extent.Width / 2;
+            pPoint.Y = pActiveView.Extent.YMin + pActiveView.Extent.Height / 2;
             // 0.833 is close to 1/1.2, so one zoom in roughly undoes one fixed zoom out; e.g. a
             // width of 1000 becomes 833.
             pEnvelope.Width = 0.833 * pEnvelope.Width;
             pEnvelope.Height = 0.833 * pEnvelope.Height;
 
-            pActiview.Extent = pEnvelope;
+            pActiveView.Extent = pEnvelope;
 
             ESRI.ArcGIS.MapControl.AxMapControl pMapControl = (ESRI.ArcGIS.MapControl.AxMapControl)m_pMapControl;
             // Re-centres on the saved point after the extent change, so the view centre is kept.

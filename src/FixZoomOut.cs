@@ -7,17 +7,17 @@ namespace IXVOTEC.MSRP.BaseMapOperator
     {
         public override void CreateMore()
         {
-            ESRI.ArcGIS.Carto.IActiveView pActiview = (ESRI.ArcGIS.Carto.IActiveView)m_pMap;
-            ESRI.ArcGIS.Geometry.IEnvelope pEnvelope = pActiview.Extent;
+            ESRI.ArcGIS.Carto.IActiveView pActiveView = (ESRI.ArcGIS.Carto.IActiveView)m_pMap;
+            ESRI.ArcGIS.Geometry.IEnvelope pEnvelope = pActiveView.Extent;
             ESRI.ArcGIS.Geometry.IPoint pPoint = new ESRI.ArcGIS.Geometry.PointClass();
             // Centre is taken before the resize, so it is the centre of the old view.
-            pPoint.X = pActiview.Extent.XMin + pActiview.Extent.Width / 2;
-            pPoint.Y = pActiview.Extent.YMin + pActiview.Extent.Height / 2;
+            pPoint.X = pActiveView.Extent.XMin + pActiveView.Extent.Width / 2;
+            pPoint.Y = pActiveView.Extent.YMin + pActiveView.Extent.Height / 2;
             // Factor 1.2 widens the view by 20%; e.g. a width of 1000 becomes 1200, and 0.833 in
             // FixZoomIn brings it back to about 1000.
             pEnvelope.Width = pEnvelope.Width * 1.2;
             pEnvelope.Height = pEnvelope.Height * 1.2;
-            pActiview.Extent = pEnvelope;
+            pActiveView.Extent = pEnvelope;
 
             ESRI.ArcGIS.MapControl.AxMapControl pMapControl = (ESRI.ArcGIS.MapControl.AxMapControl)m_pMapControl;
             // Re-centring puts the map back on the saved centre after the extent change.

@@ -196,8 +196,8 @@ namespace IXVOTEC.MSRP.BaseMapOperator
 
             // Euclidean length in map units. For a difference of (3,4) the length is 5, shown as
             // "[5.00]". It is rounded to 3 places first, but the label shows 2.
-            double ff = (double)decimal.Round(System.Convert.ToDecimal(System.Math.Sqrt(dX * dX + dY * dY)), 3);
-            m_pTextSymbol.Text = "[" + ff.ToString("0.00") + "]";
+            double dLength = (double)decimal.Round(System.Convert.ToDecimal(System.Math.Sqrt(dX * dX + dY * dY)), 3);
+            m_pTextSymbol.Text = "[" + dLength.ToString("0.00") + "]";
 			pActiveView.ScreenDisplay.SetSymbol((ISymbol)m_pTextSymbol);
 			pActiveView.ScreenDisplay.DrawText(m_pTextPoint , m_pTextSymbol.Text);
 

@@ -52,9 +52,9 @@ namespace IXVOTEC.MSRP.BaseMapOperator
 
                     if (MapLayerManager.CurUserLayerSetting.Contains(strUserLayerName))
                     {
-                        MapUserLayerInfo m_LayerInfo = (MapUserLayerInfo)MapLayerManager.CurUserLayerSetting[strUserLayerName];
+                        MapUserLayerInfo pLayerInfo = (MapUserLayerInfo)MapLayerManager.CurUserLayerSetting[strUserLayerName];
 
-                        if (!m_LayerInfo.LayermShowUIControl) continue;
+                        if (!pLayerInfo.LayermShowUIControl) continue;
 
                         tscboLayers.Items.Add(lyr.FeatureClass.AliasName);
 
@@ -139,7 +139,7 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                 IFeature pCurFeature;
                 IFeatureLayer pSelLayer;
                 IActiveView pActiveView;
-                ListViewItem itemSubA;
+                ListViewItem itemField;
 
                 // A node with children is a layer node whose Tag is the layer; its first child
                 // stands for the feature. A leaf node is a feature whose Tag is an index into
@@ -178,19 +178,19 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                     // fields such as shape length or area.
                     if (pCurFeature.Fields.get_Field(i).Name.ToUpper().Contains("SHAPE")) continue;
 
-                    itemSubA = lvFeatureInfo.Items.Add(FeatureLayerFieldInfoManager.
+                    itemField = lvFeatureInfo.Items.Add(FeatureLayerFieldInfoManager.
                                                         ZipFieldName.AllFieldInfoDict[i].FieldChName);
 
                     // Fields marked as combo input show a looked-up display value in place of the
                     // stored raw value.
                     if (FeatureLayerFieldInfoManager.ZipFieldName.AllFieldInfoDict[i].IsCboInput)
                     {
-                        itemSubA.SubItems.
+                        itemField.SubItems.
                                     Add(FeatureLayerFieldInfoManager.ZipFieldName.GetFeatureFieldValue(pCurFeature, i));
                     }
                     else
                     {
-                        itemSubA.SubItems.
+                        itemField.SubItems.
                                 Add(pCurFeature.get_Value(i).ToString());
                     }
                 }
@@ -304,12 +304,12 @@ namespace IXVOTEC.MSRP.BaseMapOperator
 
                 // The report name is "layer text-feature text", falling back to the object ID when
                 // the node text is empty, e.g. "Roads-1024".
-                string strFileIName = treeNodeFeature.Parent.Text;
+                string strFileName = treeNodeFeature.Parent.Text;
 
                 if (!string.IsNullOrEmpty(treeNodeFeature.Text))
-                    strFileIName += "-" + treeNodeFeature.Text;
+                    strFileName += "-" + treeNodeFeature.Text;
                 else
-                    strFileIName += "-" + pFeature.OID.ToString();
+                    strFileName += "-" + pFeature.OID.ToString();
 
 
                 // The image is drawn at the dialog's current size and only for the modes that
@@ -326,22 +326,22 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                 switch (ProcessType)
                 {
                     case EnumPreviewExportType.PreviewProp:
-                        SimpleReport.PreviewReport(lvFeatureInfo, strFileIName);
+                        SimpleReport.PreviewReport(lvFeatureInfo, strFileName);
                         break;
                     case EnumPreviewExportType.PreviewGeo:
-                        SimpleReport.PreviewReport(null, strFileIName, null, null, imgGeo);
+                        SimpleReport.PreviewReport(null, strFileName, null, null, imgGeo);
                         break;
                     case EnumPreviewExportType.PreviewPropAndGeo:
-                        SimpleReport.PreviewReport(lvFeatureInfo, strFileIName, null, null, imgGeo);
+                        SimpleReport.PreviewReport(lvFeatureInfo, strFileName, null, null, imgGeo);
                         break;
                     case EnumPreviewExportType.ExportProp:
-                        SimpleReport.ExportReport(lvFeatureInfo, strFileIName);
+                        SimpleReport.ExportReport(lvFeatureInfo, strFileName);
                         break;
                     case EnumPreviewExportType.ExportGeo:
-                        SimpleReport.ExportReport(null, strFileIName, null, null, imgGeo);
+                        SimpleReport.ExportReport(null, strFileName, null, null, imgGeo);
                         break;
                     case EnumPreviewExportType.ExportPropAndGeo:
-                        SimpleReport.ExportReport(lvFeatureInfo, strFileIName, null, null, imgGeo);
+                        SimpleReport.ExportReport(lvFeatureInfo, strFileName, null, null, imgGeo);
                         break;
                   
                 }
@@ -369,8 +369,8 @@ namespace IXVOTEC.MSRP.BaseMapOperator
             }
             else if (pSourceLayer.Renderer is ESRI.ArcGIS.Carto.IUniqueValueRenderer)
             {
-                ESRI.ArcGIS.Carto.IUniqueValueRenderer pSimpleRenderer = (ESRI.ArcGIS.Carto.IUniqueValueRenderer)pSourceLayer.Renderer;
-                pGeoSYB = pSimpleRenderer.DefaultSymbol;
+                ESRI.ArcGIS.Carto.IUniqueValueRenderer pUniqueValueRenderer = (ESRI.ArcGIS.Carto.IUniqueValueRenderer)pSourceLayer.Renderer;
+                pGeoSYB = pUniqueValueRenderer.DefaultSymbol;
             }
             //绘制图形
             imgReturn = DrawGeometryToDC(GeoImageSize.Width, GeoImageSize.Height, pGeoSYB, pCurFeature.Shape, 10);

@@ -102,11 +102,11 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                 else if (pGeo.GeometryType == esriGeometryType.esriGeometryPolyline)
                 {
                     IPolyline pPoly = (IPolyline)pGeo;
-                    IPointCollection pTestPointCol = (IPointCollection)pPoly;
+                    IPointCollection pPointCol = (IPointCollection)pPoly;
 
-                    for (int i = 0; i < pTestPointCol.PointCount; i++)
+                    for (int i = 0; i < pPointCol.PointCount; i++)
                     {
-                        IPoint pPoint = pTestPointCol.get_Point(i);
+                        IPoint pPoint = pPointCol.get_Point(i);
                         ListViewItem pItemNew = lvwProperty.Items.Add(i.ToString());
                         pItemNew.SubItems.Add(pPoint.X.ToString(CFloatFormat));
                         pItemNew.SubItems.Add(pPoint.Y.ToString(CFloatFormat));
@@ -116,7 +116,7 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                         // the first vertex has none.
                         if (i > 0)
                         {
-                            IPoint pOldPoint = pTestPointCol.get_Point(i - 1);
+                            IPoint pOldPoint = pPointCol.get_Point(i - 1);
                             pItemNew.SubItems.Add(GetDistance(pOldPoint, pPoint).ToString(CFloatFormat));
                             pItemNew.SubItems.Add(GetAzimuth(pOldPoint, pPoint).ToString(CFloatFormat));
                         }
@@ -135,13 +135,13 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                 else if (pGeo.GeometryType == esriGeometryType.esriGeometryPolygon)
                 {
                     IPolygon pPolygon = (IPolygon)pGeo;
-                    IPointCollection pTestPointCol = (IPointCollection)pPolygon;
+                    IPointCollection pPointCol = (IPointCollection)pPolygon;
 
                     // A polygon's point collection ends by repeating its first vertex, so the last
                     // row covers the closing edge.
-                    for (int i = 0; i < pTestPointCol.PointCount; i++)
+                    for (int i = 0; i < pPointCol.PointCount; i++)
                     {
-                        IPoint pPoint = pTestPointCol.get_Point(i);
+                        IPoint pPoint = pPointCol.get_Point(i);
                         ListViewItem pItemNew = lvwProperty.Items.Add(i.ToString());
                         pItemNew.SubItems.Add(pPoint.X.ToString(CFloatFormat));
                         pItemNew.SubItems.Add(pPoint.Y.ToString(CFloatFormat));
@@ -149,7 +149,7 @@ namespace IXVOTEC.MSRP.BaseMapOperator
 
                         if (i > 0)
                         {
-                            IPoint pOldPoint = pTestPointCol.get_Point(i - 1);
+                            IPoint pOldPoint = pPointCol.get_Point(i - 1);
                             pItemNew.SubItems.Add(GetDistance(pOldPoint, pPoint).ToString(CFloatFormat));
                             pItemNew.SubItems.Add(GetAzimuth(pOldPoint, pPoint).ToString(CFloatFormat));
                         }
@@ -281,29 +281,29 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                 if (m_pFeature == null) return;
 
                 // 定位在图元上
-                IEnvelope pTestEnv = null;
+                IEnvelope pEnv = null;
 
                 // A point's envelope has no width or height, so a 100 map-unit buffer gives a zoom
                 // box about 200 units across.
                 if (m_pFeature.Shape is IPoint)
                 {
                     IPoint pPoint = (IPoint)m_pFeature.ShapeCopy;
-                    ITopologicalOperator pTestTop = (ITopologicalOperator)pPoint;
+                    ITopologicalOperator pTopo = (ITopologicalOperator)pPoint;
                     //从Point对象创建缓冲区polygon对象
-                    IPolygon pPolygon = (IPolygon)pTestTop.Buffer(100);
-                    pTestEnv = pPolygon.Envelope;
+                    IPolygon pPolygon = (IPolygon)pTopo.Buffer(100);
+                    pEnv = pPolygon.Envelope;
                 }
                 else
                 {
                     IGeometry pGeo = m_pFeature.Shape;
-                    pTestEnv = pGeo.Envelope;
+                    pEnv = pGeo.Envelope;
 
                     // Make the Envelop bigger
-                    pTestEnv.Expand(100, 100, false);
+                    pEnv.Expand(100, 100, false);
                 }
 
                 IActiveView pView = m_pMap as IActiveView;
-                pView.Extent = pTestEnv;
+                pView.Extent = pEnv;
                 pView.Refresh();
             }
             catch (Exception)
@@ -343,8 +343,8 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                     else if (pGeo.GeometryType == esriGeometryType.esriGeometryPolyline ||
                         pGeo.GeometryType == esriGeometryType.esriGeometryPolygon)
                     {
-                        IPointCollection pPolyline = (IPointCollection)pGeo;
-                        IPoint pPoint = pPolyline.get_Point(index);
+                        IPointCollection pPointCol = (IPointCollection)pGeo;
+                        IPoint pPoint = pPointCol.get_Point(index);
                         DrawPointOnMap(pPoint);
                     }
                 }
@@ -465,8 +465,8 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                 Image locationImage = null;
                 // The picture is made for the feature of the selected node, using the form's
                 // current size.
-                IFeature pTestFeat = (IFeature)m_ArrayFeatures.get_Element((int)pNode.Tag);
-                locationImage = frmIdentify.CreateGeometryImage(m_pMap, (IGeoFeatureLayer)pLayer, pTestFeat, Size);
+                IFeature pFeature = (IFeature)m_ArrayFeatures.get_Element((int)pNode.Tag);
+                locationImage = frmIdentify.CreateGeometryImage(m_pMap, (IGeoFeatureLayer)pLayer, pFeature, Size);
 
                 SimpleReport.PreviewReport(null, strTitle, null, null, locationImage);
             }
@@ -492,10 +492,10 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                 IFeatureLayer pLayer = (IFeatureLayer)pNode.Parent.Tag;
                 // Create the Location Image (if needed).   
                 Image locationImage = null;
-                IFeature pTestFeat = (IFeature)m_ArrayFeatures.get_Element((int)pNode.Tag);
+                IFeature pFeature = (IFeature)m_ArrayFeatures.get_Element((int)pNode.Tag);
                 // Same picture as the feature-only export; the report gets the vertex rows and the
                 // image together.
-                locationImage = frmIdentify.CreateGeometryImage(m_pMap, (IGeoFeatureLayer)pLayer, pTestFeat, Size);
+                locationImage = frmIdentify.CreateGeometryImage(m_pMap, (IGeoFeatureLayer)pLayer, pFeature, Size);
 
                 SimpleReport.PreviewReport(lvwProperty, strTitle, null, null, locationImage);
             }
