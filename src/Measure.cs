@@ -207,7 +207,7 @@ namespace IXVOTEC.MSRP.BaseMapOperator
 			pSegmentCollection = (ISegmentCollection)pPolyLine;
 			object  obj =  System.Reflection.Missing.Value;
 			object  obj1 =  System.Reflection.Missing.Value;
-			pSegmentCollection.AddSegment((ISegment)pLine, ref obj, ref obj1);
+			pSegmentCollection.AddSegment(pLine, ref obj, ref obj1);
 			// The part of the line under the label is cut out, so the XOR line and the label do
 			// not overlap and cancel each other.
 			m_pLinePolyline = GetSmashedLine(pActiveView.ScreenDisplay ,(ISymbol)m_pTextSymbol , m_pTextPoint  , pPolyLine);

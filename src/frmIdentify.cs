@@ -358,8 +358,6 @@ namespace IXVOTEC.MSRP.BaseMapOperator
         /// </summary>
         public static Image CreateGeometryImage(IMap pMainMap, IGeoFeatureLayer pSourceLayer, IFeature pCurFeature, Size GeoImageSize)
         {
-            Image imgReturn = null;
-
             ISymbol pGeoSYB = null;
 
             if (pSourceLayer.Renderer is ESRI.ArcGIS.Carto.ISimpleRenderer)
@@ -373,8 +371,7 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                 pGeoSYB = pUniqueValueRenderer.DefaultSymbol;
             }
             //绘制图形
-            imgReturn = DrawGeometryToDC(GeoImageSize.Width, GeoImageSize.Height, pGeoSYB, pCurFeature.Shape, 10);
-            return imgReturn;
+            return DrawGeometryToDC(GeoImageSize.Width, GeoImageSize.Height, pGeoSYB, pCurFeature.Shape, 10);
         }
 
         /// <summary>
@@ -446,7 +443,7 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                 {
                     // Shape rather than ShapeCopy is read here; the envelope is then expanded in
                     // place.
-                    IGeometry pIGeometry = (IGeometry)pFeature.Shape;
+                    IGeometry pIGeometry = pFeature.Shape;
                     pEnvelope = pIGeometry.Envelope;
                     // With asRatio false the numbers are map units added on each side, so a 50 by
                     // 20 envelope becomes 250 by 220.

@@ -101,8 +101,7 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                 }
                 else if (pGeo.GeometryType == esriGeometryType.esriGeometryPolyline)
                 {
-                    IPolyline pPoly = (IPolyline)pGeo;
-                    IPointCollection pPointCol = (IPointCollection)pPoly;
+                    IPointCollection pPointCol = (IPointCollection)pGeo;
 
                     for (int i = 0; i < pPointCol.PointCount; i++)
                     {
@@ -134,8 +133,7 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                 }
                 else if (pGeo.GeometryType == esriGeometryType.esriGeometryPolygon)
                 {
-                    IPolygon pPolygon = (IPolygon)pGeo;
-                    IPointCollection pPointCol = (IPointCollection)pPolygon;
+                    IPointCollection pPointCol = (IPointCollection)pGeo;
 
                     // A polygon's point collection ends by repeating its first vertex, so the last
                     // row covers the closing edge.
@@ -232,12 +230,6 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                 // The old marker is removed even when no new point is given.
                 if (pCurPoint == null) return;
 
-                double angle = 0;
-                if (m_pMap.ReferenceScale != 0)
-                    angle = 0 * m_pMap.ReferenceScale;
-                else
-                    angle = 0 * m_pMap.MapScale;
-
                 IRgbColor pColor = new RgbColorClass();
                 pColor.Red = 0;
                 pColor.Blue = 50;
@@ -249,11 +241,10 @@ namespace IXVOTEC.MSRP.BaseMapOperator
                 pMarkerSym.Style = esriSimpleMarkerStyle.esriSMSDiamond;
 
                 // Create a new Element and set it's geometry from the given point
-                ISymbol pSym = (ISymbol)pMarkerSym;
                 IElement pNewPointEle = new MarkerElementClass();
-                pNewPointEle.Geometry = (IGeometry)pCurPoint;
+                pNewPointEle.Geometry = pCurPoint;
                 IMarkerElement pMarkerEle = (IMarkerElement)pNewPointEle;
-                pMarkerEle.Symbol = (IMarkerSymbol)pSym;
+                pMarkerEle.Symbol = pMarkerSym;
                 IElementProperties pProp1 = (IElementProperties)pNewPointEle;
                 // This name is what the deletion loop above searches for on the next call.
                 pProp1.Name = "CurPoint";
@@ -382,7 +373,7 @@ namespace IXVOTEC.MSRP.BaseMapOperator
 
                 // Clearing first keeps only the chosen feature selected on the map.
                 m_pMap.ClearSelection();                                       //先清空选中图形
-                m_pMap.SelectFeature((ILayer)pFeatureLayer, pFeature);
+                m_pMap.SelectFeature(pFeatureLayer, pFeature);
 
                 //刷新地图选中情况
                 pView.PartialRefresh(esriViewDrawPhase.esriViewGeoSelection, null, null);

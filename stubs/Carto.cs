@@ -125,8 +125,6 @@ namespace ESRI.ArcGIS.Carto
         int SelectionCount { get; }
         void ClearSelection();
         void SelectFeature(ILayer layer, IFeature feature);
-        double ReferenceScale { get; set; }
-        double MapScale { get; }
     }
 
     public class MapClass : IMap, IActiveView, IGraphicsContainer, IExtentStack
@@ -151,13 +149,6 @@ namespace ESRI.ArcGIS.Carto
         public int SelectionCount { get { return Selection.Count; } }
         public void ClearSelection() { Selection.Clear(); }
         public void SelectFeature(ILayer layer, IFeature feature) { Selection.Add(new KeyValuePair<ILayer, IFeature>(layer, feature)); }
-        public double ReferenceScale { get; set; }
-
-        /// <summary>Map units per metre of screen, at 96 pixels an inch.</summary>
-        public double MapScale
-        {
-            get { return m_Extent.Width / ((m_Control == null ? 1 : m_Control.ClientSize.Width) / 96.0 * 0.0254); }
-        }
         #endregion
 
         #region IActiveView

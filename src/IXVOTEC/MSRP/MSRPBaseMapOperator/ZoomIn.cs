@@ -21,7 +21,7 @@ namespace IXVOTEC.MSRP.MSRPBaseMapOperator
         {
             get
             {
-                return ("ZoomIn");
+                return "ZoomIn";
             }
         }
 
@@ -29,7 +29,7 @@ namespace IXVOTEC.MSRP.MSRPBaseMapOperator
         {
             get
             {
-                return ("ZoomIn");
+                return "ZoomIn";
             }
         }
 
