@@ -39,7 +39,7 @@ namespace IXVOTEC.MSRP.BaseMapOperator
             get
             {
                 // One for each entry that GetItemInfo gives.
-                return 11;
+                return m_ItemTypes.Length;
             }
         }
 
