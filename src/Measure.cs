@@ -96,10 +96,10 @@ namespace IXVOTEC.MSRP.BaseMapOperator
 				return ;
 
 			//		设置参数成员函数：LineSymbol、TextSymbol
-			Boolean bLineSymbol = false;//线符号是否存在
+			Boolean bNewSymbols = false;//线符号是否尚未创建
 			IActiveView pActiveView = (IActiveView)m_pMap;
 			if(m_pLineSymbol == null)
-				bLineSymbol = true;
+				bNewSymbols = true;
 			IPoint pPoint = pActiveView.ScreenDisplay.DisplayTransformation.ToMapPoint(x,y);
 		
 			//		进行绘制
@@ -107,7 +107,7 @@ namespace IXVOTEC.MSRP.BaseMapOperator
 			pActiveView.ScreenDisplay.StartDrawing  (pActiveView.ScreenDisplay.hDC, (short)esriScreenCache.esriNoScreenCache);
 			// The first move after a press only builds the symbols. There is nothing on screen yet
 			// to erase, so the else branch is skipped.
-			if(bLineSymbol)
+			if(bNewSymbols)
 			{
 				//      创建线符号对象
 				m_pLineSymbol = new SimpleLineSymbolClass   ();
